@@ -270,6 +270,17 @@ namespace BizDraw.Controls
             }
         }
 
+        /// <summary>
+        /// Asks the same save question as Close, then closes the form that hosts the control.
+        /// </summary>
+        private void Exit()
+        {
+            if (this.CloseDocument())
+            {
+                base.FindForm().Close();
+            }
+        }
+
         private MethodInfo GetMethod(string name)
         {
             // Command handlers are looked up by name among private instance methods only. Renaming
@@ -361,6 +372,7 @@ namespace BizDraw.Controls
             this.toolStripContainer1.Text = "toolStripContainer1";
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.mainMenu);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
+            this.toolStripContainer1.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, 49);
             this.toolStripContainer1.TopToolStripPanel.Click += new System.EventHandler(this.toolStripContainer1_TopToolStripPanel_Click);
             // 
             // tTools
@@ -857,6 +869,7 @@ namespace BizDraw.Controls
             this.mainMenu.PerformLayout();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
+            this.tTools.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.ResumeLayout(false);
         }
 
@@ -968,6 +981,8 @@ namespace BizDraw.Controls
                                   new Command("BringToFront", this, this.GetMethod("BringSelectionToFront"), false, new ToolStripItem[] { this.mBringToFront, this.tBringToFront }));
                 this.Commands.Add("SendToBack",
                                   new Command("SendToBack", this, this.GetMethod("SendSelectionToBack"), false, new ToolStripItem[] { this.mSendToBack, this.tSendToBack }));
+                this.Commands.Add("Exit",
+                                  new Command("Exit", this, this.GetMethod("Exit"), true, new ToolStripItem[] { this.mExit }));
             }
         }
 

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using BizDraw.Objects.Primitives.TextObject;
 using System.Drawing.Printing;
 
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
@@ -83,7 +83,30 @@ namespace BizDraw.Printing
         }
 
 
-        PageSettings _settings = new PageSettings();
+        // PageSettings can't go through BinaryFormatter, so its paper, margins and orientation are
+        // saved in the three fields below and put back into a new PageSettings on load.
+        [NonSerialized] PageSettings _settings = new PageSettings();
+        PaperSize _paperSize;
+        Margins _margins;
+        bool _landscape;
+
+        [OnSerializing]
+        void OnSerializing(StreamingContext context)
+        {
+            _paperSize = _settings.PaperSize;
+            _margins = _settings.Margins;
+            _landscape = _settings.Landscape;
+        }
+
+        [OnDeserialized]
+        void OnDeserialized(StreamingContext context)
+        {
+            _settings = new PageSettings();
+            _settings.PaperSize = _paperSize;
+            _settings.Margins = _margins;
+            _settings.Landscape = _landscape;
+        }
+
         public PageSettings PageSettings
         {
             get { return _settings; }

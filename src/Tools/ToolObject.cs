@@ -23,8 +23,8 @@ namespace BizDraw.Tools
             // Capturing the mouse keeps move and release events coming to the draw area while the
             // button is held, and the document is then marked as changed.
             drawArea.Document.Items.UnselectAll();
-            o.SetSelectedState(true);
             drawArea.Document.Items.Add(o);
+            o.SetSelectedState(true);
             drawArea.Capture = true;
             drawArea.Refresh();
             drawArea.Document.SetDirtyFlag(true);

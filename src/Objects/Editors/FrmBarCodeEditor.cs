@@ -43,6 +43,7 @@ namespace BizDraw.Objects.Editors
                 allText = sf.GetText(tbText.Text);
                 _DrawSource.Value = tbText.Text;
                 _DrawSource.Text = allText;
+                _DrawSource.BarCodeFormat = sf;
             }
             catch (Exception ex)
             {
