@@ -626,7 +626,7 @@ namespace BizDraw.Controls
             this.toolStripSeparator12});
             this.toolStrip1.Location = new System.Drawing.Point(3, 24);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(516, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(560, 25);
             this.toolStrip1.TabIndex = 1;
             // 
             // tNew
