@@ -23,6 +23,20 @@ namespace BizDraw.BarCodes
             get { return "Free 3 of 9"; }
         }
 
+        /// <summary>
+        /// Every Code 39 is the same kind, so one read from a file matches the one listed in the
+        /// editor.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is Code39;
+        }
+
+        public override int GetHashCode()
+        {
+            return typeof(Code39).GetHashCode();
+        }
+
         public string GetText(string value)
         {
             if (!IsValidCode(value))

@@ -14,8 +14,9 @@ namespace BizDraw.Objects
 	[ComVisible(true)]
 	public class DrawBarCode : DrawText, ISerializable
 	{
-		private string value;
-		private IBarCode barCodeFormat;
+		private string value = string.Empty;
+		// A new bar code is a Code 39 until the editor picks another kind.
+		private IBarCode barCodeFormat = new Code39 ();
 
 		public DrawBarCode () : base ()
 		{
