@@ -6,7 +6,6 @@ namespace BizDraw.Printing
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Drawing.Drawing2D;
     using System.Drawing.Printing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
@@ -178,24 +177,30 @@ namespace BizDraw.Printing
             {
                 this.printedPage++;
             }
-            Graphics g = e.Graphics;
-            g.PageUnit = GraphicsUnit.Millimeter;
+            // The label is drawn once, on white as the screen shows it, into a bitmap of the
+            // printer's resolution, so that its fonts keep their size against its shapes.
+            float scale = e.Graphics.DpiX / 96f;
+            float pixelsPerMM = 96f / 25.4f;
+            Bitmap label = new Bitmap(Convert.ToInt32(this.Document.Width * pixelsPerMM * scale), Convert.ToInt32(this.Document.Height * pixelsPerMM * scale));
+            using (Graphics g = Graphics.FromImage(label))
+            {
+                g.Clear(Color.White);
+                g.ScaleTransform(scale, scale);
+                this.Document.Items.Draw(g);
+            }
+            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
             Rectangle area = this.Format.PrintableArea;
             for (int i = this.printedPage * this.DocumentsPerPage; i < (this.printedPage + 1) * this.DocumentsPerPage; i++)
             {
                 Cell cell = this.Cells[i];
                 if (cell.Selected)
                 {
-                    GraphicsState state = g.Save();
-                    g.TranslateTransform((float) (area.X + cell.Column * (this.Document.Width + this.Format.ColumnsSepWidth)),
-                                         (float) (area.Y + cell.Row * (this.Document.Height + this.Format.RowsSepHeight)));
-                    g.SetClip(new RectangleF(0, 0, this.Document.Width, this.Document.Height));
-                    // The drawn objects are in 96-DPI pixels.
-                    g.ScaleTransform(25.4f / 96f, 25.4f / 96f);
-                    this.Document.Items.Draw(g);
-                    g.Restore(state);
+                    e.Graphics.DrawImage(label, new RectangleF((float) (area.X + cell.Column * (this.Document.Width + this.Format.ColumnsSepWidth)),
+                                                               (float) (area.Y + cell.Row * (this.Document.Height + this.Format.RowsSepHeight)),
+                                                               this.Document.Width, this.Document.Height));
                 }
             }
+            label.Dispose();
             this.printedPage++;
             while ((this.printedPage < this.PagesCount) && !this.HasSelectedCell(this.printedPage))
             {
@@ -308,7 +313,6 @@ namespace BizDraw.Printing
             // 
             // btSaveFormat
             // 
-            this.btSaveFormat.Image = global::BizDraw.Properties.Resources.save16;
             this.btSaveFormat.Location = new Point(175, 129);
             this.btSaveFormat.Name = "btSaveFormat";
             this.btSaveFormat.Size = new Size(66, 23);
@@ -355,7 +359,6 @@ namespace BizDraw.Printing
             // 
             // btPrint
             // 
-            this.btPrint.Image = global::BizDraw.Properties.Resources.print16;
             this.btPrint.Location = new Point(120, 378);
             this.btPrint.Name = "btPrint";
             this.btPrint.Size = new Size(69, 23);
