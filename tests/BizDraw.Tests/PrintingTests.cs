@@ -79,16 +79,16 @@ namespace BizDraw.Tests
             Assert.Equal(2 * engine.DocumentsPerPage, engine.Cells.Count(c => c.Selected));
             Ui.Get<Button>(engine, "btPrint").PerformClick();
 
-            string pdf = null;
-            for (int i = 0; i < 100 && pdf == null; i++)
+            // The CUPS-PDF queue writes the job into $HOME/PDF; it is whole once it ends in %%EOF.
+            string text = null;
+            for (int i = 0; i < 100 && (text == null || !text.TrimEnd().EndsWith("%%EOF")); i++)
             {
                 Thread.Sleep(200);
-                if (Directory.Exists(folder))
-                    pdf = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start);
+                string pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start) : null;
+                text = (pdf == null) ? null : File.ReadAllText(pdf);
             }
-            Assert.NotNull(pdf);
-            Thread.Sleep(500);
-            Assert.Equal(2, Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
+            Assert.NotNull(text);
+            Assert.Equal(2, Regex.Matches(text, @"/Type\s*/Page[^s]").Count);
         }
 
         [Fact]
