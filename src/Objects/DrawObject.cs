@@ -54,12 +54,10 @@ namespace BizDraw.Objects
 		public abstract void Draw (Graphics g);
 
 		/// <summary>
-		/// Draws a black square on every handle.
+		/// Draws a black square on every handle. GraphicsList.Draw calls it for selected objects.
 		/// </summary>
 		public virtual void DrawTracker (Graphics g)
 		{
-			if (!Selected)
-				return;
 			for (int i = 1; i <= HandleCount; i++)
 				g.FillRectangle (Brushes.Black, GetHandleRectangle (i));
 		}
