@@ -60,6 +60,13 @@ namespace BizDraw.Controls
             base.Dispose(disposing);
         }
 
+        public override void Refresh()
+        {
+            base.Refresh();
+            // Mono's Refresh repaints the direct children only, and the page sits inside panel1.
+            this.drawArea1.Refresh();
+        }
+
         private void DocumentArea_Resize(object sender, EventArgs e)
         {
             CenterDrawingArea();

@@ -111,7 +111,7 @@ namespace BizDraw.Controls
         private void BringSelectionToFront()
         {
             this.currentDocument.MoveSelectionToFront();
-            base.Refresh();
+            this.editor.Refresh();
         }
 
         /// <summary>
@@ -1017,7 +1017,7 @@ namespace BizDraw.Controls
         private void SendSelectionToBack()
         {
             this.currentDocument.MoveSelectionToBack();
-            base.Refresh();
+            this.editor.Refresh();
         }
 
         private void ShowDocumentProperties()

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using System.Runtime.InteropServices;
 using BizDraw.Objects.Editors;
@@ -44,13 +45,19 @@ namespace BizDraw.Objects
 		#region Methods
 		public override void Draw (Graphics g)
 		{
-			StringFormat format = new StringFormat ();
-			if (direction == TextDirection.Vertical)
-				format.FormatFlags = StringFormatFlags.DirectionVertical;
 			Brush brush = new SolidBrush (Color);
-			g.DrawString (text, font, brush, GetNormalizedRectangle (Dikdortgen).Location, format);
+			PointF location = GetNormalizedRectangle (Dikdortgen).Location;
+			if (direction == TextDirection.Vertical) {
+				// libgdiplus draws nothing for StringFormatFlags.DirectionVertical, so the text is
+				// turned a quarter turn clockwise, its line inside the rectangle, reading downwards.
+				GraphicsState state = g.Save ();
+				g.TranslateTransform (location.X + font.GetHeight (g), location.Y);
+				g.RotateTransform (90);
+				g.DrawString (text, font, brush, 0, 0);
+				g.Restore (state);
+			} else
+				g.DrawString (text, font, brush, location);
 			brush.Dispose ();
-			format.Dispose ();
 		}
 
 		public override IDrawObjectEditor GetEditor ()

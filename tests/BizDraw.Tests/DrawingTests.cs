@@ -156,11 +156,22 @@ namespace BizDraw.Tests
             page.Document.Items.Add(a);
             page.Document.Items.Add(b);
             Assert.False(Enabled(space, "tPaste"));
+            // Each command must repaint the page itself, which sits inside the editor's panel.
+            int paints = 0;
+            page.Paint += delegate { paints++; };
+            System.Action<string> click = item =>
+            {
+                Application.DoEvents();
+                paints = 0;
+                Ui.Click(space, item);
+                Application.DoEvents();
+                Assert.True(paints > 0, item + " left the page unpainted");
+            };
 
             a.SetSelectedState(true);
             Ui.Click(space, "tCopy");
             Assert.True(Enabled(space, "tPaste"));
-            Ui.Click(space, "tPaste");
+            click("tPaste");
             Assert.Equal(3, page.Document.Items.Count);
             Assert.Equal(new Rectangle(30, 30, 20, 20), ((DrawRectangle)page.Document.Items[0]).Dikdortgen);
             Assert.False(Enabled(space, "tPaste"));
@@ -173,11 +184,11 @@ namespace BizDraw.Tests
             // The front is index 0, drawn last.
             page.Document.Items.UnselectAll();
             b.SetSelectedState(true);
-            Ui.Click(space, "tSendToBack");
+            click("tSendToBack");
             Assert.Same(b, page.Document.Items[2]);
-            Ui.Click(space, "tBringToFront");
+            click("tBringToFront");
             Assert.Same(b, page.Document.Items[0]);
-            Ui.Click(space, "tDelete");
+            click("tDelete");
             Assert.DoesNotContain(b, page.Document.Items);
             Assert.False(Enabled(space, "tDelete"));
             space.FindForm().Close();

@@ -91,6 +91,33 @@ namespace BizDraw.Tests
         }
 
         [Fact]
+        public void VerticalTextRunsDownwardsFromItsLocation()
+        {
+            DrawText text = new DrawText();
+            text.Text = "HELLO";
+            text.Font = new Font("Arial", 20);
+            text.Color = Color.Red;
+            text.Direction = DrawText.TextDirection.Vertical;
+            text.Location = new PointF(20, 10);
+            Rectangle ink = Rectangle.Empty;
+            using (Bitmap bitmap = new Bitmap(100, 200))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    text.Draw(g);
+                }
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        if (bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                            ink = ink.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(ink, new Rectangle(x, y, 1, 1));
+            }
+            Assert.False(ink.IsEmpty);
+            Assert.True(ink.Left >= 20 && ink.Top >= 10, ink.ToString());
+            Assert.True(ink.Height > 2 * ink.Width, ink.ToString());
+        }
+
+        [Fact]
         public void TextAndBarCodeComeBackFromTheFile()
         {
             Document doc = new Document();
