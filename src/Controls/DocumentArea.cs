@@ -35,10 +35,10 @@ namespace BizDraw.Controls
             double scale = 3.779527559055118d;
             drawArea1.Size = new Size(Convert.ToInt32(scale * Document.Width * Zoom),
                Convert.ToInt32(scale * Document.Height * Zoom));
-            // This uses integer division. When the page is larger than the panel, the offset
-            // becomes negative.
-            drawArea1.Left =  Convert.ToInt32((panel1.Width - drawArea1.Width) / 2);
-            drawArea1.Top =  Convert.ToInt32((panel1.Height - drawArea1.Height) / 2);
+            // This uses integer division. A page larger than the panel starts at its edge, where
+            // the panel can scroll to all of it; the scroll offset keeps it in place when scrolled.
+            drawArea1.Left =  Math.Max(0, (panel1.Width - drawArea1.Width) / 2) + panel1.AutoScrollPosition.X;
+            drawArea1.Top =  Math.Max(0, (panel1.Height - drawArea1.Height) / 2) + panel1.AutoScrollPosition.Y;
             // hRuler1 spans the whole control, including the area above hRuler2, so the left
             // ruler's width is added to line its zero up with the page edge. hRuler2 starts below
             // hRuler1, level with panel1, so it needs no such offset.

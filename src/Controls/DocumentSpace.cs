@@ -100,7 +100,9 @@ namespace BizDraw.Controls
         {
             try
             {
-                new FrmAbout().ShowDialog();
+                FrmAbout about = new FrmAbout();
+                about.ShowDialog();
+                about.Dispose();
             }
             catch (Exception exception)
             {
@@ -221,6 +223,13 @@ namespace BizDraw.Controls
                 this.Commands["CloseDocument"].Disable();
                 this.Commands["Print"].Disable();
                 this.Commands["Properties"].Disable();
+                // The selection and the clipboard go with the document.
+                this.Commands["Delete"].Disable();
+                this.Commands["Copy"].Disable();
+                this.Commands["Cut"].Disable();
+                this.Commands["Paste"].Disable();
+                this.Commands["BringToFront"].Disable();
+                this.Commands["SendToBack"].Disable();
                 this.tZoom.Enabled = false;
                 this.tZoomIn.Enabled = false;
                 this.tZoomOut.Enabled = false;
@@ -824,7 +833,7 @@ namespace BizDraw.Controls
             "300%",
             "200%",
             "100%",
-            "200%",
+            "150%",
             "75%",
             "50%",
             "25%"});
@@ -880,6 +889,8 @@ namespace BizDraw.Controls
                 // If the properties dialog is not confirmed, the new document stays assigned but
                 // no editor is opened for it.
                 this.currentDocument = new Document();
+                // The new document has no file yet, so its first save asks for one.
+                this.documentFileName = null;
                 FrmDocumentPropertiesEditor editor = new FrmDocumentPropertiesEditor();
                 editor.StartPosition = FormStartPosition.CenterScreen;
                 editor.Document = this.currentDocument;
@@ -887,6 +898,7 @@ namespace BizDraw.Controls
                 {
                     this.DoOpenDocument();
                 }
+                editor.Dispose();
             }
         }
 
@@ -905,6 +917,7 @@ namespace BizDraw.Controls
                     this.documentFileName = dialog.FileName;
                     this.DoOpenDocument();
                 }
+                dialog.Dispose();
             }
         }
 
@@ -1011,6 +1024,7 @@ namespace BizDraw.Controls
                 dialog.Dispose();
                 return true;
             }
+            dialog.Dispose();
             return false;
         }
 
@@ -1025,6 +1039,7 @@ namespace BizDraw.Controls
             FrmDocumentPropertiesEditor editor = new FrmDocumentPropertiesEditor();
             editor.Document = this.currentDocument;
             editor.ShowDialog();
+            editor.Dispose();
         }
 
         private void toolStripContainer1_TopToolStripPanel_Click(object sender, EventArgs e)

@@ -118,12 +118,9 @@ namespace BizDraw.Controls
 
 		private void PaintH(PaintEventArgs e)
 		{
-			base.OnPaint(e);
-
-			// Minor ticks use this rounded step, while labels use the unrounded product. Example:
-			// a product of 37.8 gives a step of 38, so at i=10 the label sits at 378+margin but
-			// its ticks are based on 380.
-			int i_adim = Convert.ToInt32(Unit.Scale * ZoomFactor * dpiX);
+			// Minor ticks use the same unrounded step as the labels, so they stay between them.
+			float i_adim = (float)(Unit.Scale * ZoomFactor * dpiX);
+			Font font = new Font("Arial", 7);
 
 			for (int i = 0; i < MaxLength; i++)
 			{
@@ -140,25 +137,27 @@ namespace BizDraw.Controls
 					float x_eleman1 = (i + 0.25f) * i_adim + RulerMargin;
 					float x_eleman2 = (i + 0.50f) * i_adim + RulerMargin;
 					float x_eleman3 = (i + 0.75f) * i_adim + RulerMargin;
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), x_eleman1, Height / 2 - 1, x_eleman1, Height / 2 + 1);
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), x_eleman2, Height / 2 - 2, x_eleman2, Height / 2 + 2);
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), x_eleman3, Height / 2 - 1, x_eleman3, Height / 2 + 1);
+					e.Graphics.DrawLine(Pens.Black, x_eleman1, Height / 2 - 1, x_eleman1, Height / 2 + 1);
+					e.Graphics.DrawLine(Pens.Black, x_eleman2, Height / 2 - 2, x_eleman2, Height / 2 + 2);
+					e.Graphics.DrawLine(Pens.Black, x_eleman3, Height / 2 - 1, x_eleman3, Height / 2 + 1);
 
 				}
 				// Zero is never labelled.
 				if (i != 0)
 				{
-					SizeF sf = e.Graphics.MeasureString(i.ToString(), new Font("Arial", 7));
+					SizeF sf = e.Graphics.MeasureString(i.ToString(), font);
 					float yazi_X = (x) - sf.ToSize().Width / 2;
 					float yazi_Y = Height / 2 - sf.ToSize().Height / 2;
-					e.Graphics.DrawString(i.ToString(), new Font("Arial", 7), Brushes.Black, yazi_X, yazi_Y);
+					e.Graphics.DrawString(i.ToString(), font, Brushes.Black, yazi_X, yazi_Y);
 				}
 			}
+			font.Dispose();
 		}
 
 		private void PaintV(PaintEventArgs e)
 		{
-			int i_adim = Convert.ToInt32(Unit.Scale * ZoomFactor * dpiY);
+			float i_adim = (float)(Unit.Scale * ZoomFactor * dpiY);
+			Font font = new Font("Arial", 7);
 
 			for (int i = 0; i < MaxLength; i++)
 			{
@@ -172,18 +171,19 @@ namespace BizDraw.Controls
 					float y_eleman1 = (i + 0.25f) * i_adim + RulerMargin;
 					float y_eleman2 = (i + 0.50f) * i_adim + RulerMargin;
 					float y_eleman3 = (i + 0.75f) * i_adim + RulerMargin;
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), Width / 2 - 1, y_eleman1, Width / 2 + 1, y_eleman1);
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), Width / 2 - 2, y_eleman2, Width / 2 + 2, y_eleman2);
-					e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Black)), Width / 2 - 1, y_eleman3, Width / 2 + 1, y_eleman3);
+					e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, y_eleman1, Width / 2 + 1, y_eleman1);
+					e.Graphics.DrawLine(Pens.Black, Width / 2 - 2, y_eleman2, Width / 2 + 2, y_eleman2);
+					e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, y_eleman3, Width / 2 + 1, y_eleman3);
 				}
 				if (i != 0)
 				{
-					SizeF sf = e.Graphics.MeasureString(i.ToString(), new Font("Arial", 7));
+					SizeF sf = e.Graphics.MeasureString(i.ToString(), font);
 					float yazi_Y = (y) - sf.ToSize().Height / 2;
 					float yazi_X = Width / 2 - sf.ToSize().Width / 2;
-					e.Graphics.DrawString(i.ToString(), new Font("Arial", 7), Brushes.Black, yazi_X, yazi_Y);
+					e.Graphics.DrawString(i.ToString(), font, Brushes.Black, yazi_X, yazi_Y);
 				}
 			}
+			font.Dispose();
 		}
 
 		private void Ruler_Load(object sender, EventArgs e)

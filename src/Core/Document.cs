@@ -66,6 +66,17 @@ namespace BizDraw.Core
             _items.parentDocument = this;          
             _dataSource = info.GetValue("DataSource", typeof(BizDraw.Data.DataSource)) as BizDraw.Data.DataSource;
         }
+
+        /// <summary>
+        /// Runs once the whole file is read, so the item list's saved handler, which DocumentManager
+        /// reads as an empty one, can't overwrite this. Selection changes are forwarded as in
+        /// Defaults.
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            _items.SelectedObjectChanged += new EventHandler(_items_SelectedObjectChanged);
+        }
         #endregion
 
         #region private Functions
@@ -232,9 +243,10 @@ namespace BizDraw.Core
                 {
 
                     // Each object is offset by 20 in both directions so it does not sit exactly on
-                    // its source.
+                    // its source. A clone is added, so the clipboard stays apart from the page and
+                    // a second paste adds new objects.
                     item.Move(20, 20);                
-                    Items.Add(item);
+                    Items.Add((DrawObject)item.Clone());
                 }
 
                 for (int i = 0; i < Items.Count; i++)

@@ -58,6 +58,7 @@ namespace BizDraw.Core
                 {
                     this.tbConnection.Text = this.Document.DataSource.ToString();
                 }
+                editor.Dispose();
             }
             catch (Exception exception)
             {
@@ -85,6 +86,7 @@ namespace BizDraw.Core
                     {
                         this.tbQuery.Text = this.Document.DataSource.Query.ToString();
                     }
+                    editor2.Dispose();
                 }
             }
             catch (Exception exception)

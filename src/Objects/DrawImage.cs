@@ -88,8 +88,12 @@ namespace BizDraw.Objects
 			set{
 				picturePath = value;
 				// Setting the path loads the file at once. A missing file makes the Bitmap
-				// constructor throw after the path is already stored.
+				// constructor throw after the path is already stored. The picture it replaces is
+				// released, and with it its file.
+				Image previous = picture;
 				Picture = new Bitmap (value);
+				if (previous != null)
+					previous.Dispose ();
 			}
 		}
 #endregion

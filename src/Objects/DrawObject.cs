@@ -25,7 +25,7 @@ namespace BizDraw.Objects
 
 		#region Member variables
 		private Color color;
-		private int penWidth;
+		private float penWidth;
 		private bool selected;
 		private bool cut;
 		[NonSerialized]
@@ -168,7 +168,7 @@ namespace BizDraw.Objects
 			set { parent = value; }
 		}
 
-		public int PenWidth
+		public float PenWidth
 		{
 			get { return penWidth; }
 			set { penWidth = value; }

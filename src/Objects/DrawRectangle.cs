@@ -38,7 +38,7 @@ namespace BizDraw.Objects
 			// These key names must stay identical to the ones written in GetObjectData, or loading
 			// old files fails.
 			Dikdortgen = (Rectangle) info.GetValue ("Dikdortgen", typeof (Rectangle));
-			PenWidth = info.GetInt32 ("PenWidth");
+			PenWidth = info.GetSingle ("PenWidth");
 			Color = (Color) info.GetValue ("Color", typeof (Color));
 		}
 

@@ -74,21 +74,21 @@ namespace BizDraw.Printing
         private void DrawCell(PaintEventArgs e, Cell cell)
         {
             Rectangle g = this.RectFromCell(cell);
-            e.Graphics.DrawRectangle(new Pen(Brushes.Gray), g);
+            e.Graphics.DrawRectangle(Pens.Gray, g);
             if (cell.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.Blue), new Rectangle(g.X + 1, g.Y + 1, g.Width - 1, g.Height - 1));
+                e.Graphics.FillRectangle(Brushes.Blue, new Rectangle(g.X + 1, g.Y + 1, g.Width - 1, g.Height - 1));
             }
         }
 
         /// <summary>
         /// Only cells on the current page are tested, indices [currentPage * DocumentsPerPage,
         /// min((currentPage + 1) * DocumentsPerPage, Count)). For example, 12 per page on page 2
-        /// gives 24..35. Returns null for an empty engine or for a point between cells.
+        /// gives 24..35. Returns null with no engine or an empty one, or for a point between cells.
         /// </summary>
         private Cell GetCellFromPoint(int x, int y)
         {
-            if (this.PrintEngine.Count != 0)
+            if ((this.PrintEngine != null) && (this.PrintEngine.Count != 0))
             {
                 for (int i = this.currentPage * this.PrintEngine.DocumentsPerPage; (i < ((this.currentPage + 1) * this.PrintEngine.DocumentsPerPage)) && (i < this.PrintEngine.Count); i++)
                 {
@@ -201,7 +201,7 @@ namespace BizDraw.Printing
                 // size.
                 printableArea.Height = this.cellHeight * this.PrintEngine.Rows;
                 printableArea.Width = this.cellWidth * this.PrintEngine.Columns;
-                e.Graphics.DrawRectangle(new Pen(Brushes.Gray), printableArea);
+                e.Graphics.DrawRectangle(Pens.Gray, printableArea);
                 int index = 0;
                 if (this.PrintEngine.Count != 0)
                 {
@@ -214,19 +214,21 @@ namespace BizDraw.Printing
         }
 
         /// <summary>
-        /// Uses cellWidth, cellHeight, the separators and the zoom factors stored by the last
-        /// paint. Before the first paint they are zero or 1.0.
+        /// Uses cellWidth, cellHeight, the separators (already in pixels) and the zoom factors
+        /// stored by the last paint. Before the first paint they are zero or 1.0.
         /// </summary>
         private Rectangle RectFromCell(Cell cell)
         {
-            int x = (cell.Column * (this.cellWidth + Convert.ToInt32((double) ((this.colsSep * 96.0) / 25.4)))) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.X * 96) / 25.4) * this.zoomFactorX)));
-            int y = (cell.Row * (this.cellHeight + Convert.ToInt32((double) ((this.rowsSep * 96.0) / 25.4)))) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.Y * 96) / 25.4) * this.zoomFactorY)));
+            int x = (cell.Column * (this.cellWidth + this.colsSep)) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.X * 96) / 25.4) * this.zoomFactorX)));
+            int y = (cell.Row * (this.cellHeight + this.rowsSep)) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.Y * 96) / 25.4) * this.zoomFactorY)));
             return new Rectangle(x, y, this.cellWidth, this.cellHeight);
         }
 
         internal void Redraw()
         {
-            this.pCells_Paint(this.pCells, new PaintEventArgs(this.pCells.CreateGraphics(), this.pCells.ClientRectangle));
+            Graphics graphics = this.pCells.CreateGraphics();
+            this.pCells_Paint(this.pCells, new PaintEventArgs(graphics, this.pCells.ClientRectangle));
+            graphics.Dispose();
             this.pCells.Refresh();
         }
 
@@ -269,9 +271,14 @@ namespace BizDraw.Printing
             set
             {
                 // The handler is attached only when a different engine is assigned, so repeated
-                // assignment of the same engine does not subscribe twice.
+                // assignment of the same engine does not subscribe twice. The previous engine's
+                // handler is removed.
                 if ((object) this._printEngine != (object) value)
                 {
+                    if (this._printEngine != null)
+                    {
+                        this._printEngine.ParametersChanged -= new EventHandler(this._printEngine_ParametersChanged);
+                    }
                     this._printEngine = value;
                     if (this._printEngine != null)
                     {

@@ -47,8 +47,15 @@ namespace BizDraw.Printing
         {
             BinaryFormatter bf = new BinaryFormatter();
             FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            PrintFormat format  = (PrintFormat)bf.Deserialize(stream);
-            stream.Close();
+            PrintFormat format;
+            try
+            {
+                format  = (PrintFormat)bf.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             bf = null;
             return format;
 
@@ -63,7 +70,7 @@ namespace BizDraw.Printing
             }
 
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream stream = new FileStream(dirPath +"\\"+format.Name+".bzf", FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream stream = new FileStream(dirPath +"\\"+format.Name+".bzf", FileMode.Create, FileAccess.Write);
 
             bf.Serialize(stream, format);
             stream.Close();

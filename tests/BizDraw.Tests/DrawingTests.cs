@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using BizDraw.Controls;
 using BizDraw.Core;
@@ -140,10 +142,12 @@ namespace BizDraw.Tests
             Ui.OnShown<FrmImageEditor>(f =>
             {
                 Ui.Get<TextBox>(f, "tbPath").Text = path;
+                Ui.Get<PenWidthEditor>(f, "penWidthEditor1").Value = 0.25m;
                 Ui.Get<Button>(f, "btOk").PerformClick();
             });
             Assert.Equal(DialogResult.OK, editor.ShowDialog());
             Assert.Equal(new Size(4, 3), image.Picture.Size);
+            Assert.Equal(0.25f, image.PenWidth);
         }
 
         [Fact]
@@ -191,6 +195,13 @@ namespace BizDraw.Tests
             click("tDelete");
             Assert.DoesNotContain(b, page.Document.Items);
             Assert.False(Enabled(space, "tDelete"));
+
+            // A second paste of the same clipboard adds new objects 20 further on, and leaves the
+            // ones pasted before in place.
+            page.Document.Paste();
+            Assert.Equal(3, page.Document.Items.Count);
+            Assert.Equal(new Rectangle(50, 50, 20, 20), ((DrawRectangle)page.Document.Items[0]).Dikdortgen);
+            Assert.Equal(new Rectangle(30, 30, 20, 20), ((DrawRectangle)page.Document.Items[1]).Dikdortgen);
             space.FindForm().Close();
         }
 
@@ -203,6 +214,8 @@ namespace BizDraw.Tests
             Ui.Click(space, "tZoomIn");
             Assert.Equal(2f, page.Zoom);
             Assert.Equal(new Size(605, 378), page.Size);
+            // A page larger than the panel starts at its edge, where the panel scrolls to it all.
+            Assert.Equal(Point.Empty, page.Location);
             Ui.Click(space, "tZoomOut");
             Ui.Click(space, "tZoomOut");
             Assert.Equal(0.5f, page.Zoom);
@@ -229,7 +242,7 @@ namespace BizDraw.Tests
             doc.Width = 80;
             DrawRectangle rectangle = new DrawRectangle(1, 2, 30, 40);
             rectangle.Color = Color.Red;
-            rectangle.PenWidth = 3;
+            rectangle.PenWidth = 2.5f;
             doc.Items.Add(rectangle);
             doc.Items.Add(new DrawEllipse(5, 6, 7, 8));
             DrawImage image = new DrawImage(10, 10, 20, 20);
@@ -250,13 +263,30 @@ namespace BizDraw.Tests
             DrawRectangle r = Assert.IsType<DrawRectangle>(open.Items[2]);
             Assert.Equal(new Rectangle(1, 2, 30, 40), r.Dikdortgen);
             Assert.Equal(Color.Red.ToArgb(), r.Color.ToArgb());
-            Assert.Equal(3, r.PenWidth);
+            Assert.Equal(2.5f, r.PenWidth);
             Assert.False(open.IsDirty);
 
             // A loaded shape still tells the control when it is selected.
             r.SetSelectedState(true);
             Assert.True(Enabled(space, "tCopy"));
+
+            // A new document has no file: Save asks for one and leaves the opened file alone.
+            Ui.NewDocument(space, 60, 40);
+            bool asked = false;
+            Ui.OnShown("DialogForm", f => { asked = true; f.Close(); });
+            Ui.Click(space, "mSave");
+            Assert.True(asked);
+            Assert.Equal(80, DocumentManager.Load(path).Width);
             form.Close();
+        }
+
+        [Fact]
+        public void OpenRefusesAFileThatHoldsNoDocument()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "bizdraw-other.bzw");
+            using (FileStream file = File.Create(path))
+                new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { "label" });
+            Assert.Throws<SerializationException>(() => DocumentManager.Load(path));
         }
 
         [Fact]
@@ -275,6 +305,19 @@ namespace BizDraw.Tests
             Ui.Click(space, "mExit");
             Assert.Null(Ui.Get<DocumentArea>(space, "editor"));
             Assert.True(host.IsDisposed);
+
+            // The selection and the clipboard close with the document.
+            space = Ui.Space();
+            DrawArea page = Ui.NewDocument(space, 80, 50);
+            DrawRectangle shape = new DrawRectangle(10, 10, 20, 20);
+            page.Document.Items.Add(shape);
+            shape.SetSelectedState(true);
+            Ui.Click(space, "tCopy");
+            Ui.AnswerMessage("No");
+            Ui.Click(space, "mClose");
+            Assert.False(Enabled(space, "tDelete"));
+            Assert.False(Enabled(space, "tPaste"));
+            space.FindForm().Close();
         }
     }
 }

@@ -40,6 +40,12 @@ namespace BizDraw.Tests
             engine.ParametersChanged += delegate { changes++; };
             Ui.Get<MMUpDown>(engine, "nRowsSep").Value = 10;
             Assert.Equal((area.Height + 10) / 60, engine.Rows);
+            // The preview puts the separator, in its pixels, between rows.
+            CellsSelector selector = Ui.Get<CellsSelector>(engine, "cellsSelector1");
+            Rectangle first = (Rectangle)Ui.Call(selector, "RectFromCell", engine.Cells[0]);
+            Rectangle below = (Rectangle)Ui.Call(selector, "RectFromCell", engine.Cells[engine.Columns]);
+            Assert.NotEqual(0, Ui.Get<int>(selector, "rowsSep"));
+            Assert.Equal(first.Height + Ui.Get<int>(selector, "rowsSep"), below.Y - first.Y);
             Ui.Get<NumericUpDown>(engine, "nPages").Value = 3;
             Assert.Equal(3, engine.PagesCount);
             Assert.Equal(3 * engine.DocumentsPerPage, engine.Count);
@@ -57,6 +63,8 @@ namespace BizDraw.Tests
             Assert.Equal(0, engine.Count);
             CellsSelector selector = Ui.Get<CellsSelector>(engine, "cellsSelector1");
             Assert.StartsWith("Page 0/0", Ui.Get<Label>(selector, "lCurrentPage").Text);
+            // A click on a selector with no engine yet finds no cell.
+            Ui.Call(new CellsSelector(), "pCells_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         [Fact]

@@ -81,6 +81,17 @@ namespace BizDraw.Tests
         }
 
         [Fact]
+        public void SizeEditorKeepsDigitsOnlyAndAnEmptyBoxGivesTheListedSize()
+        {
+            SizeEditor editor = new SizeEditor();
+            TextBox box = Ui.Get<TextBox>(editor, "tbSize");
+            box.Text = "14a";
+            Assert.Equal(14, editor.SelectedSize);
+            box.Text = "";
+            Assert.Equal(14, editor.SelectedSize);
+        }
+
+        [Fact]
         public void Code39EncodesOnlyItsCharacters()
         {
             Code39 code = new Code39();

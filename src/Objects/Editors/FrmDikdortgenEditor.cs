@@ -47,7 +47,7 @@ namespace BizDraw.Objects.Editors
         private void btOk_Click(object sender, EventArgs e)
         {
             this.dikdortgen.Dikdortgen = new Rectangle(this.nX.Pixels, this.nY.Pixels, this.nWidth.Pixels, this.nHeight.Pixels);
-            this.dikdortgen.PenWidth = Convert.ToInt32(this.penWidthEditor1.Value);
+            this.dikdortgen.PenWidth = Convert.ToSingle(this.penWidthEditor1.Value);
             this.dikdortgen.Color = this.colorEditor1.Color;
             base.DialogResult = DialogResult.OK;
         }

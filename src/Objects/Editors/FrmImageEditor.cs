@@ -52,6 +52,7 @@ namespace BizDraw.Objects.Editors
             {
                 this.tbPath.Text = dialog.FileName;
             }
+            dialog.Dispose();
         }
 
         private void btCancel_Click(object sender, EventArgs e)
@@ -66,9 +67,8 @@ namespace BizDraw.Objects.Editors
         private void btOk_Click(object sender, EventArgs e)
         {
             this.img.Dikdortgen = new Rectangle(this.nX.Pixels, this.nY.Pixels, this.nWidth.Pixels, this.nHeight.Pixels);
-            // Convert.ToInt32 rounds the decimal to the nearest integer, ties to even: 1.75 gives
-            // 2, 0.25 gives 0, 2.5 gives 2.
-            this.img.PenWidth = Convert.ToInt32(this.penWidthEditor1.Value);
+            // The width keeps the quarters that the spin box steps by.
+            this.img.PenWidth = Convert.ToSingle(this.penWidthEditor1.Value);
             this.img.Color = this.colorEditor1.Color;
             // An empty box or a path to a missing file keeps the current picture. Load never fills
             // tbPath, so leaving it empty means no change.

@@ -125,9 +125,8 @@ namespace BizDraw.Objects.Editors
 
         private void tbSize_TextChanged(object sender, EventArgs e)
         {
-            // This matches if any digit appears anywhere, so "1a" passes. Only text with no digit
-            // at all is trimmed.
-            Regex regEx=new Regex("[0-9]");
+            // Only digits pass, so "1a" is trimmed back to "1".
+            Regex regEx=new Regex("^[0-9]+$");
               if (!regEx.IsMatch(tbSize.Text))
               {
                   // Removing a character raises TextChanged again, so "ab" becomes "a" and then
@@ -147,9 +146,10 @@ namespace BizDraw.Objects.Editors
         {
             get
             {
-                // Convert.ToInt32 throws FormatException unless the text is a whole integer, for
-                // example when it is empty or "1a".
-                int result = Convert.ToInt32(tbSize.Text);
+                // An empty box gives the size selected in the list.
+                int result;
+                if (!int.TryParse(tbSize.Text, out result))
+                    result = Convert.ToInt32(lbSizes.Text);
                 return result;
             }
             set
