@@ -118,6 +118,9 @@ namespace BizDraw.IO
             }
         }
 
+        /// <summary>
+        /// Ce que DocumentBinder lit à la place d'un délégué : un gestionnaire qui ne fait rien.
+        /// </summary>
         [Serializable]
         private sealed class EmptyHandler : ISerializable, IObjectReference
         {
