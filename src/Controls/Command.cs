@@ -30,20 +30,15 @@ namespace BizDraw.Controls
             this.Host = host;
             this.Method = method;
 
-            System.Windows.Forms.ToolStripItem item;
             // A null array leaves the command with no items.
             if (items != null)
             {
-                System.Windows.Forms.ToolStripItem[] itemArray = items;
-                int index = 0;
-                while (index < itemArray.Length)
+                foreach (System.Windows.Forms.ToolStripItem item in items)
                 {
-                    item = itemArray[index];
                     // There is no duplicate check, so an item passed twice runs Method twice per
                     // click.
                     item.Click += new EventHandler(this.i_Click);
                     this.Items.Add(item);
-                    index++;
                 }
             }
 

@@ -170,8 +170,7 @@ namespace BizDraw.Controls
         {
             get
             {
-                BizDraw.Tools.Tool result = this.drawArea1.ActiveTool;
-                return result;
+                return this.drawArea1.ActiveTool;
             }
             set
             {
@@ -182,8 +181,7 @@ namespace BizDraw.Controls
         {
             get
             {
-                BizDraw.Core.Document result = drawArea1.Document;
-                return result;
+                return drawArea1.Document;
             }
             set
             {
@@ -195,8 +193,7 @@ namespace BizDraw.Controls
         {
             get
             {
-                float result = this.drawArea1.Zoom;
-                return result;
+                return this.drawArea1.Zoom;
             }
             set
             {

@@ -295,8 +295,7 @@ namespace BizDraw.Controls
             // Command handlers are looked up by name among private instance methods only. Renaming
             // a handler, or making it public or static, makes this return null for the names in
             // RegisterCommands.
-            MethodInfo method = base.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            return method;
+            return base.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         private void InitializeComponent()

@@ -56,11 +56,10 @@ namespace BizDraw.Controls
 
 
 
-                    ToolStripButton tBtn = new ToolStripButton("");
-                    tBtn.ToolTipText = boxAtt.Description;
+                    ToolStripButton btn = new ToolStripButton("");
+                    btn.ToolTipText = boxAtt.Description;
 
 
-                    ToolStripButton btn = tBtn;
                     if (boxAtt.TooBoxImage!=null)
                     {
                        btn.Image=boxAtt.TooBoxImage;

@@ -173,8 +173,7 @@ namespace BizDraw.Core
         {
             // The document counts as bound only when a source is set and that source reports
             // itself valid.
-            bool result = (_dataSource != null) && _dataSource.IsValid();
-               return result;
+            return (_dataSource != null) && _dataSource.IsValid();
         }
 
         public bool MoveSelectionToBack()
@@ -199,8 +198,7 @@ namespace BizDraw.Core
             {
                 Items.Insert(Items.Count, clipBoard[i]);
             }
-            bool result = num2 > 0;
-            return result;
+            return num2 > 0;
         }
 
         public bool MoveSelectionToFront()
@@ -222,8 +220,7 @@ namespace BizDraw.Core
             {
                 Items.Insert(0, clipBoard[i]);
             }
-            bool result = num2 > 0;
-            return result;
+            return num2 > 0;
         }
 
         protected void OnSelectedObjectChanged(object sender, EventArgs e)
@@ -275,16 +272,14 @@ namespace BizDraw.Core
             {
                 // This is true only until the first copy or cut of a non-empty selection. Nothing
                 // here resets it.
-                bool result = clipBoard == null;
-                return result;
+                return clipBoard == null;
             }
         }
         public BizDraw.Data.DataSource DataSource
         {
             get
             {
-                BizDraw.Data.DataSource result = _dataSource;
-                return result;
+                return _dataSource;
             }
             set
             {
@@ -296,8 +291,7 @@ namespace BizDraw.Core
         {
             get
             {
-                bool result = _designMode;
-                return result;
+                return _designMode;
             }
 
             set
@@ -310,8 +304,7 @@ namespace BizDraw.Core
         {
             get
             {
-                int result = _height;
-                return result;
+                return _height;
             }
 
             set
@@ -330,8 +323,7 @@ namespace BizDraw.Core
         {
             get
             {
-                bool result = _isDirty;
-                return result;
+                return _isDirty;
             }
         }
 
@@ -340,8 +332,7 @@ namespace BizDraw.Core
         {
             get
             {
-                GraphicsList result = _items;
-                return result;
+                return _items;
             }
 
             set
@@ -354,8 +345,7 @@ namespace BizDraw.Core
         {
             get
             {
-                string result = _name;
-                return result;
+                return _name;
             }
 
             set
@@ -371,8 +361,7 @@ namespace BizDraw.Core
         {
             get
             {
-                int result = _width;
-                return result;
+                return _width;
             }
 
             set

@@ -29,8 +29,7 @@ namespace BizDraw.Data
         {
             get
             {
-                string result = _name;
-                return result;
+                return _name;
             }
             set
             {
@@ -42,8 +41,7 @@ namespace BizDraw.Data
         {
             get
             {
-                ColumnType result = _type;
-                return result;
+                return _type;
             }
 
             set

@@ -53,8 +53,7 @@ namespace BizDraw.Objects
 		#region Editör Formuna ekler ımageEditor
 		public override BizDraw.Objects.Editors.IDrawObjectEditor GetEditor ()
 		{
-			BizDraw.Objects.Editors.IDrawObjectEditor drawObjectEditor = new BizDraw.Objects.Editors.FrmImageEditor ();
-			return drawObjectEditor;
+			return new BizDraw.Objects.Editors.FrmImageEditor ();
 		}
 		#endregion Eklüyor Son
 		#region Sıralamayı serialization`a ekler
@@ -72,8 +71,7 @@ namespace BizDraw.Objects
 
 		public Image Picture{
 			get{
-                Image picture1 = picture;
-                return picture1;
+                return picture;
 			}
 			set{
 				picture = value;
@@ -82,8 +80,7 @@ namespace BizDraw.Objects
 
 		public string PicturePath {
 			get{
-                string picturePath1 = picturePath;
-                return picturePath1;
+                return picturePath;
 			}
 			set{
 				picturePath = value;

@@ -86,8 +86,7 @@ namespace BizDraw.Objects
 		#region Editör formunu eklüyor
 		public override IDrawObjectEditor GetEditor ()
 		{
-			IDrawObjectEditor drawObjectEditor = new FrmDikdortgenEditor ();
-			return drawObjectEditor;
+			return new FrmDikdortgenEditor ();
 		}
 		#endregion
 
@@ -192,15 +191,12 @@ namespace BizDraw.Objects
 		/// </summary>
 		public static Rectangle GetNormalizedRectangle (Rectangle r)
 		{
-			Rectangle rectangle = GetNormalizedRectangle (r.X , r.Y , r.X +  r.Width , r.Y + r.Height);
-			return rectangle;
+			return GetNormalizedRectangle (r.X , r.Y , r.X +  r.Width , r.Y + r.Height);
 		}
 
 		public static Rectangle GetNormalizedRectangle (Point p1, Point p2)
 		{
-			Rectangle rectangle = GetNormalizedRectangle (p1.X, p1.Y, p2.X, p2.Y);
-
-			return rectangle;
+			return GetNormalizedRectangle (p1.X, p1.Y, p2.X, p2.Y);
 		}
 
 		public static Rectangle GetNormalizedRectangle (int x1, int y1, int x2, int y2)
@@ -218,8 +214,7 @@ namespace BizDraw.Objects
 				y1 = tmp;
 			}
 
-			Rectangle normalized = new Rectangle (x1, y1, x2 - x1, y2 - y1);
-			return normalized;
+			return new Rectangle (x1, y1, x2 - x1, y2 - y1);
 		}
 		#endregion
 
@@ -255,8 +250,7 @@ namespace BizDraw.Objects
 		#region Dikdörtgenin diğer dikdörtgen ile kesişip kesişmediğini gösteriyor
 		public override bool IntersectsWith (Rectangle rectangle)
 		{
-			bool inter = Dikdortgen.IntersectsWith (rectangle);
-			return inter;
+			return Dikdortgen.IntersectsWith (rectangle);
 		}
 		#endregion
 
@@ -326,8 +320,7 @@ namespace BizDraw.Objects
 		{
 			// Tests the stored rectangle as is. With a negative width or height this is false
 			// until Normalize runs.
-			bool inner = rectangle.Contains (point);
-			return inner;
+			return rectangle.Contains (point);
 		}
 		#endregion
 
@@ -349,8 +342,7 @@ namespace BizDraw.Objects
 		{
 			get
 			{
-				int handleCount = 8;
-				return handleCount;
+				return 8;
 			}
 		}
 
@@ -359,8 +351,7 @@ namespace BizDraw.Objects
 
 			get
 			{
-				Rectangle dikdortgen = rectangle;
-				return dikdortgen;
+				return rectangle;
 			}
 			set
 			{

@@ -40,8 +40,7 @@ namespace BizDraw.Printing
         }
         internal static string GetFormatsPath()
         {
-            string sPath = new FileInfo(Assembly.GetCallingAssembly().Location).Directory+ @"\Formats";
-            return sPath;
+            return new FileInfo(Assembly.GetCallingAssembly().Location).Directory+ @"\Formats";
         }
         public static PrintFormat Load(string fileName)
         {

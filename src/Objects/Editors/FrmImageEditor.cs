@@ -45,9 +45,8 @@ namespace BizDraw.Objects.Editors
 
         private void btBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialogue = new OpenFileDialog();
-            dialogue.Filter = "JPEG Files (*.jpg)|*.jpg|Bitmap files (*.bmp)|*.bmp|GIF Files (*.GIF)|*.gif|All files (*.*)|*.*";
-            OpenFileDialog dialog = dialogue;
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "JPEG Files (*.jpg)|*.jpg|Bitmap files (*.bmp)|*.bmp|GIF Files (*.GIF)|*.gif|All files (*.*)|*.*";
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.tbPath.Text = dialog.FileName;
