@@ -37,7 +37,7 @@ namespace BizDraw.Controls
                 {
                     // There is no duplicate check, so an item passed twice runs Method twice per
                     // click.
-                    item.Click += new EventHandler(this.i_Click);
+                    item.Click += new EventHandler(this.item_Click);
                     this.Items.Add(item);
                 }
             }
@@ -66,7 +66,7 @@ namespace BizDraw.Controls
             }
         }
 
-        private void i_Click(object sender, EventArgs e)
+        private void item_Click(object sender, EventArgs e)
         {
             try
             {
@@ -80,11 +80,11 @@ namespace BizDraw.Controls
                 // useful one.
                 MessageBox.Show(exception.InnerException.Message);
             }
-            catch (System.Exception exception2)
+            catch (System.Exception exception)
             {
                 // Other failures, such as a Host of the wrong type or a parameter count mismatch,
                 // are shown as they are.
-                MessageBox.Show(exception2.Message);
+                MessageBox.Show(exception.Message);
             }
         }
 

@@ -125,20 +125,18 @@ namespace BizDraw.Controls
         {
             if (this.currentDocument != null)
             {
-                bool isDirty = this.currentDocument.IsDirty;
-                if (isDirty)
+                if (this.currentDocument.IsDirty)
                 {
                     switch (MessageBox.Show("Voulez vous enregistrer les modifications effectuées avant d'ouvrir un nouveau document", "Nouveau", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                     {
                         case DialogResult.Yes:
-                            // isDirty is reused to hold the save result. The editor is torn down
-                            // only if the save went through.
-                            isDirty = this.SaveDocument();
-                            if (isDirty)
+                            // The editor is torn down only if the save went through.
+                            bool saved = this.SaveDocument();
+                            if (saved)
                             {
                                 this.DoCloseDocument();
                             }
-                            return isDirty;
+                            return saved;
 
                         case DialogResult.No:
                             this.DoCloseDocument();
@@ -260,7 +258,7 @@ namespace BizDraw.Controls
             this.tZoomOut.Enabled = true;
         }
 
-        private void FrmMain_Load(object sender, EventArgs e)
+        private void DocumentSpace_Load(object sender, EventArgs e)
         {
             try
             {
@@ -866,7 +864,7 @@ namespace BizDraw.Controls
             this.Controls.Add(this.toolStripContainer1);
             this.Name = "DocumentSpace";
             this.Size = new System.Drawing.Size(670, 478);
-            this.Load += new System.EventHandler(this.FrmMain_Load);
+            this.Load += new System.EventHandler(this.DocumentSpace_Load);
             this.toolStripContainer1.LeftToolStripPanel.ResumeLayout(false);
             this.toolStripContainer1.LeftToolStripPanel.PerformLayout();
             this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);

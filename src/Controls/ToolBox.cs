@@ -67,7 +67,7 @@ namespace BizDraw.Controls
                     btn.Name = t.Name;
                     btn.CheckOnClick = true;
                     btn.Tag = t;
-                    btn.Click += new EventHandler(b_Click);
+                    btn.Click += new EventHandler(button_Click);
                     order.Add(boxAtt.Order, btn);
                     
                 }
@@ -86,7 +86,7 @@ namespace BizDraw.Controls
         }
 
 
-        void b_Click(object sender, EventArgs e)
+        void button_Click(object sender, EventArgs e)
         {
             
             //Uncheck all buttons

@@ -179,48 +179,47 @@ namespace BizDraw.Core
         public bool MoveSelectionToBack()
         {
             int i;
-            // This local list shadows the clipboard field, so the paste clipboard is not touched.
-            List<DrawObject> clipBoard = new List<DrawObject>();
+            List<DrawObject> selection = new List<DrawObject>();
             // Scanning from the end means RemoveAt never shifts an item that has not been visited
             // yet.
             for (i = Items.Count - 1; i >= 0; i--)
             {
                 if (Items[i].Selected)
                 {
-                    clipBoard.Add(Items[i]);
+                    selection.Add(Items[i]);
                     Items.RemoveAt(i);
                 }
             }
-            int num2 = clipBoard.Count;
+            int count = selection.Count;
             // The end of Items is the back. For [A, B*, C, D*], the result is [A, C, B, D], with
             // the selection keeping its relative order. The method returns true if anything moved.
-            for (i = num2 - 1; i >= 0; i--)
+            for (i = count - 1; i >= 0; i--)
             {
-                Items.Insert(Items.Count, clipBoard[i]);
+                Items.Insert(Items.Count, selection[i]);
             }
-            return num2 > 0;
+            return count > 0;
         }
 
         public bool MoveSelectionToFront()
         {
             int i;
-            List<DrawObject> clipBoard = new List<DrawObject>();
+            List<DrawObject> selection = new List<DrawObject>();
             for (i = Items.Count - 1; i >= 0; i--)
             {
                 if (Items[i].Selected)
                 {
-                    clipBoard.Add(Items[i]);
+                    selection.Add(Items[i]);
                     Items.RemoveAt(i);
                 }
             }
-            int num2 = clipBoard.Count;
+            int count = selection.Count;
             // Index 0 is the front. For [A, B*, C, D*], the result is [B, D, A, C], with the
             // selection keeping its relative order.
-            for (i = 0; i < num2; i++)
+            for (i = 0; i < count; i++)
             {
-                Items.Insert(0, clipBoard[i]);
+                Items.Insert(0, selection[i]);
             }
-            return num2 > 0;
+            return count > 0;
         }
 
         protected void OnSelectedObjectChanged(object sender, EventArgs e)

@@ -78,15 +78,15 @@ namespace BizDraw.Core
                 }
                 else
                 {
-                    FrmQueryEditor editor2 = new FrmQueryEditor
+                    FrmQueryEditor editor = new FrmQueryEditor
                     {
                         Document = this.Document
                     };
-                    if (editor2.ShowDialog() == DialogResult.OK)
+                    if (editor.ShowDialog() == DialogResult.OK)
                     {
                         this.tbQuery.Text = this.Document.DataSource.Query.ToString();
                     }
-                    editor2.Dispose();
+                    editor.Dispose();
                 }
             }
             catch (Exception exception)

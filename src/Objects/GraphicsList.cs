@@ -29,11 +29,11 @@ namespace BizDraw.Objects
         {
             for (int i = this.Count - 1; i >= 0; i--)
             {
-                DrawObject obj2 = base[i];
-                obj2.Draw(g);
-                if (obj2.Selected)
+                DrawObject item = base[i];
+                item.Draw(g);
+                if (item.Selected)
                 {
-                    obj2.DrawTracker(g);
+                    item.DrawTracker(g);
                 }
             }
         }
@@ -44,15 +44,15 @@ namespace BizDraw.Objects
         /// </summary>
         public DrawObject GetSelectedObject(int index)
         {
-            int num = -1;
-            foreach (DrawObject obj2 in this)
+            int selected = -1;
+            foreach (DrawObject item in this)
             {
-                if (obj2.Selected)
+                if (item.Selected)
                 {
-                    num++;
-                    if (num == index)
+                    selected++;
+                    if (selected == index)
                     {
-                        return obj2;
+                        return item;
                     }
                 }
             }
@@ -94,9 +94,9 @@ namespace BizDraw.Objects
 
         public void SelectAll()
         {
-            foreach (DrawObject obj2 in this)
+            foreach (DrawObject item in this)
             {
-                obj2.SetSelectedState(true);
+                item.SetSelectedState(true);
             }
         }
 
@@ -104,11 +104,11 @@ namespace BizDraw.Objects
         {
             // Clearing first makes the rectangle replace the selection rather than extend it.
             this.UnselectAll();
-            foreach (DrawObject obj2 in this)
+            foreach (DrawObject item in this)
             {
-                if (obj2.IntersectsWith(rectangle))
+                if (item.IntersectsWith(rectangle))
                 {
-                    obj2.SetSelectedState(true);
+                    item.SetSelectedState(true);
                 }
             }
         }
@@ -119,9 +119,9 @@ namespace BizDraw.Objects
 
         public void UnselectAll()
         {
-            foreach (DrawObject obj2 in this)
+            foreach (DrawObject item in this)
             {
-                obj2.SetSelectedState(false);
+                item.SetSelectedState(false);
             }
         }
 
@@ -132,15 +132,15 @@ namespace BizDraw.Objects
         {
             get
             {
-                int num = 0;
-                foreach (DrawObject obj2 in this)
+                int count = 0;
+                foreach (DrawObject item in this)
                 {
-                    if (obj2.Selected)
+                    if (item.Selected)
                     {
-                        num++;
+                        count++;
                     }
                 }
-                return num;
+                return count;
             }
         }
     }

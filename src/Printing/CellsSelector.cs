@@ -73,11 +73,11 @@ namespace BizDraw.Printing
 
         private void DrawCell(PaintEventArgs e, Cell cell)
         {
-            Rectangle g = this.RectFromCell(cell);
-            e.Graphics.DrawRectangle(Pens.Gray, g);
+            Rectangle rect = this.RectFromCell(cell);
+            e.Graphics.DrawRectangle(Pens.Gray, rect);
             if (cell.Selected)
             {
-                e.Graphics.FillRectangle(Brushes.Blue, new Rectangle(g.X + 1, g.Y + 1, g.Width - 1, g.Height - 1));
+                e.Graphics.FillRectangle(Brushes.Blue, new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 1, rect.Height - 1));
             }
         }
 
@@ -170,10 +170,10 @@ namespace BizDraw.Printing
 
         private void pCells_Paint(object sender, PaintEventArgs e)
         {
-            // num is 96 / 25.4, pixels per millimetre at 96 DPI. num2 equals 96 / 100, the same
-            // factor used below on PaperSize.
-            double num = 3.7795275590551185;
-            double num2 = 0.96;
+            // pixelsPerMM is 96 / 25.4, pixels per millimetre at 96 DPI. pixelsPerHundredthInch
+            // equals 96 / 100, the same factor used below on PaperSize.
+            double pixelsPerMM = 3.7795275590551185;
+            double pixelsPerHundredthInch = 0.96;
             // Rows and Columns divide the cell size below, so both must be non-zero before
             // anything is drawn.
             if ((this.PrintEngine != null) && (this.PrintEngine.Format != null) && (this.PrintEngine.Columns != 0) && (this.PrintEngine.Rows != 0))
@@ -182,21 +182,21 @@ namespace BizDraw.Printing
                 // PaperSize is in hundredths of an inch, and * 96 / 100 gives 96-DPI pixels. For
                 // example, a width of 827 is 793.92 px, so a 238 px panel gives a zoom of about
                 // 0.30.
-                double num4 = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Width)) / 100.0;
-                this.zoomFactorX = width / num4;
+                double paperWidth = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Width)) / 100.0;
+                this.zoomFactorX = width / paperWidth;
                 double height = this.pCells.Height;
-                double num6 = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Height)) / 100.0;
-                this.zoomFactorY = height / num6;
-                // Because num2 cancels the 96 / 100 inside the zoom, this is the panel height
-                // times the share of paper inside the margins, divided by rows. For example, 333 *
-                // (1169 - 200) / 1169 / 4 ≈ 69.
-                this.cellHeight = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Height - this.PrintEngine.Format.PageSettings.Margins.Top) - this.PrintEngine.Format.PageSettings.Margins.Bottom)) * this.zoomFactorY) * num2) / ((double) this.PrintEngine.Rows));
-                this.cellWidth = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Width - this.PrintEngine.Format.PageSettings.Margins.Left) - this.PrintEngine.Format.PageSettings.Margins.Right)) * this.zoomFactorX) * num2) / ((double) this.PrintEngine.Columns));
-                this.rowsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.RowsSepHeight * this.zoomFactorY) * num));
-                this.colsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.ColumnsSepWidth * this.zoomFactorX) * num));
+                double paperHeight = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Height)) / 100.0;
+                this.zoomFactorY = height / paperHeight;
+                // Because pixelsPerHundredthInch cancels the 96 / 100 inside the zoom, this is the
+                // panel height times the share of paper inside the margins, divided by rows. For
+                // example, 333 * (1169 - 200) / 1169 / 4 ≈ 69.
+                this.cellHeight = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Height - this.PrintEngine.Format.PageSettings.Margins.Top) - this.PrintEngine.Format.PageSettings.Margins.Bottom)) * this.zoomFactorY) * pixelsPerHundredthInch) / ((double) this.PrintEngine.Rows));
+                this.cellWidth = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Width - this.PrintEngine.Format.PageSettings.Margins.Left) - this.PrintEngine.Format.PageSettings.Margins.Right)) * this.zoomFactorX) * pixelsPerHundredthInch) / ((double) this.PrintEngine.Columns));
+                this.rowsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.RowsSepHeight * this.zoomFactorY) * pixelsPerMM));
+                this.colsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.ColumnsSepWidth * this.zoomFactorX) * pixelsPerMM));
                 Rectangle printableArea = this.PrintEngine.Format.PrintableArea;
-                printableArea.X = Convert.ToInt32((double) ((printableArea.X * num) * this.zoomFactorX));
-                printableArea.Y = Convert.ToInt32((double) ((printableArea.Y * this.zoomFactorY) * num));
+                printableArea.X = Convert.ToInt32((double) ((printableArea.X * pixelsPerMM) * this.zoomFactorX));
+                printableArea.Y = Convert.ToInt32((double) ((printableArea.Y * this.zoomFactorY) * pixelsPerMM));
                 // The frame size comes from the cells alone, not from the format's PrintableArea
                 // size.
                 printableArea.Height = this.cellHeight * this.PrintEngine.Rows;
@@ -237,13 +237,13 @@ namespace BizDraw.Printing
         /// </summary>
         private void SetPagesStatus()
         {
-            int num = this.currentPage + 1;
+            int page = this.currentPage + 1;
             if (this.PrintEngine.PagesCount == 0)
             {
-                num = 0;
+                page = 0;
             }
-            this.lCurrentPage.Text = $"Page {num.ToString()}/{this.PrintEngine.PagesCount.ToString()}  ";
-            if (num >= this.PrintEngine.PagesCount)
+            this.lCurrentPage.Text = $"Page {page.ToString()}/{this.PrintEngine.PagesCount.ToString()}  ";
+            if (page >= this.PrintEngine.PagesCount)
             {
                 this.btNext.Enabled = false;
             }

@@ -50,12 +50,12 @@ namespace BizDraw.Tools
             for (int i = 0; i < selectionCount; i++)
             {
                 DrawObject selectedObject = drawArea.Document.Items.GetSelectedObject(i);
-                int index = selectedObject.HitTest(point);
-                if (index > 0)
+                int handle = selectedObject.HitTest(point);
+                if (handle > 0)
                 {
                     this.selectMode = ToolPointer.SelectionMode.Size;
                     this.resizedObject = selectedObject;
-                    this.resizedObjectHandle = index;
+                    this.resizedObjectHandle = handle;
                     // Resizing applies to one object only, so the rest of the selection is
                     // dropped.
                     drawArea.Document.Items.UnselectAll();
@@ -66,26 +66,26 @@ namespace BizDraw.Tools
             if (this.selectMode == ToolPointer.SelectionMode.None)
             {
                 int count = drawArea.Document.Items.Count;
-                DrawObject obj3 = null;
+                DrawObject hitObject = null;
                 for (int j = 0; j < count; j++)
                 {
                     if (drawArea.Document.Items[j].HitTest(point) == 0)
                     {
-                        obj3 = drawArea.Document.Items[j];
+                        hitObject = drawArea.Document.Items[j];
                         break;
                     }
                 }
-                if (obj3 != null)
+                if (hitObject != null)
                 {
                     this.selectMode = ToolPointer.SelectionMode.Move;
                     // Without Ctrl, clicking an unselected object replaces the selection. Clicking
                     // an already selected object keeps the group, so the whole group can be
                     // dragged.
-                    if (((Control.ModifierKeys & Keys.Control) == Keys.None) && !obj3.Selected)
+                    if (((Control.ModifierKeys & Keys.Control) == Keys.None) && !hitObject.Selected)
                     {
                         drawArea.Document.Items.UnselectAll();
                     }
-                    obj3.SetSelectedState(true);
+                    hitObject.SetSelectedState(true);
                     drawArea.Cursor = Cursors.SizeAll;
                 }
             }

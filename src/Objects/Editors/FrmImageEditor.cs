@@ -91,7 +91,7 @@ namespace BizDraw.Objects.Editors
         /// Fills the position, size, width and colour controls from img. The path box is left
         /// empty.
         /// </summary>
-        private void FrmLineEditor_Load(object sender, EventArgs e)
+        private void FrmImageEditor_Load(object sender, EventArgs e)
         {
             this.nX.Pixels = this.img.Dikdortgen.X;
             this.nY.Pixels = this.img.Dikdortgen.Y;
@@ -312,7 +312,7 @@ namespace BizDraw.Objects.Editors
             base.Name = "FrmImageEditor";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Dikdortgen";
-            base.Load += new EventHandler(this.FrmLineEditor_Load);
+            base.Load += new EventHandler(this.FrmImageEditor_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.nWidth.EndInit();
