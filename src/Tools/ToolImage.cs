@@ -31,7 +31,7 @@ namespace BizDraw.Tools
             {
                 Point point = new Point(e.X, e.Y);
                 // This treats the first item in the list as the image added on mouse down.
-                drawArea.Document.Items[0].MoveHandleTo(point, 5);
+                drawArea.Document.Items[0].MoveHandleTo(point, DrawObject.HandleEnum.BottomRight);
                 drawArea.Refresh();
             }
         }
