@@ -1064,7 +1064,7 @@ namespace BizDraw.Controls
                     // The typed text loses its percent sign and is divided by 100, so "150%" gives
                     // a zoom of 1.5. A parse failure is shown in a message box, and the zoom is
                     // left unchanged.
-                    this.editor.Zoom = float.Parse((Convert.ToDouble(this.tZoom.Text.Replace("%", "")) / 100.0).ToString());
+                    this.editor.Zoom = (float) (Convert.ToDouble(this.tZoom.Text.Replace("%", "")) / 100.0);
                 }
             }
             catch (Exception exception)
@@ -1078,7 +1078,7 @@ namespace BizDraw.Controls
             try
             {
                 // Choosing "25%" from the list gives a zoom of 0.25.
-                this.editor.Zoom = float.Parse((Convert.ToDouble(this.tZoom.Text.Replace("%", "")) / 100.0).ToString());
+                this.editor.Zoom = (float) (Convert.ToDouble(this.tZoom.Text.Replace("%", "")) / 100.0);
             }
             catch (Exception exception)
             {

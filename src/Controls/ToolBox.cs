@@ -29,7 +29,7 @@ namespace BizDraw.Controls
         public ToolBox(IContainer container)
         {
             
-            container.Add((IComponent)this);
+            container.Add(this);
 
             InitializeComponent();
 

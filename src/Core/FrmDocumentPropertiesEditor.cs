@@ -119,8 +119,8 @@ namespace BizDraw.Core
             if (this.Document != null)
             {
                 this.tbName.Text = this.Document.Name;
-                this.nHeight.Value = (decimal) this.Document.Height;
-                this.nWidth.Value = (decimal) this.Document.Width;
+                this.nHeight.Value = this.Document.Height;
+                this.nWidth.Value = this.Document.Width;
                 if (this.Document.DataSource != null)
                 {
                     this.tbConnection.Text = this.Document.DataSource.ToString();

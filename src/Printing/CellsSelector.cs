@@ -182,21 +182,21 @@ namespace BizDraw.Printing
                 // PaperSize is in hundredths of an inch, and * 96 / 100 gives 96-DPI pixels. For
                 // example, a width of 827 is 793.92 px, so a 238 px panel gives a zoom of about
                 // 0.30.
-                double paperWidth = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Width)) / 100.0;
+                double paperWidth = 96.0 * this.PrintEngine.Format.PageSettings.PaperSize.Width / 100.0;
                 this.zoomFactorX = width / paperWidth;
                 double height = this.pCells.Height;
-                double paperHeight = (96.0 * ((double) this.PrintEngine.Format.PageSettings.PaperSize.Height)) / 100.0;
+                double paperHeight = 96.0 * this.PrintEngine.Format.PageSettings.PaperSize.Height / 100.0;
                 this.zoomFactorY = height / paperHeight;
                 // Because pixelsPerHundredthInch cancels the 96 / 100 inside the zoom, this is the
                 // panel height times the share of paper inside the margins, divided by rows. For
                 // example, 333 * (1169 - 200) / 1169 / 4 ≈ 69.
-                this.cellHeight = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Height - this.PrintEngine.Format.PageSettings.Margins.Top) - this.PrintEngine.Format.PageSettings.Margins.Bottom)) * this.zoomFactorY) * pixelsPerHundredthInch) / ((double) this.PrintEngine.Rows));
-                this.cellWidth = Convert.ToInt32((double) ((((double) ((this.PrintEngine.Format.PageSettings.PaperSize.Width - this.PrintEngine.Format.PageSettings.Margins.Left) - this.PrintEngine.Format.PageSettings.Margins.Right)) * this.zoomFactorX) * pixelsPerHundredthInch) / ((double) this.PrintEngine.Columns));
-                this.rowsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.RowsSepHeight * this.zoomFactorY) * pixelsPerMM));
-                this.colsSep = Convert.ToInt32((double) ((this.PrintEngine.Format.ColumnsSepWidth * this.zoomFactorX) * pixelsPerMM));
+                this.cellHeight = Convert.ToInt32((this.PrintEngine.Format.PageSettings.PaperSize.Height - this.PrintEngine.Format.PageSettings.Margins.Top - this.PrintEngine.Format.PageSettings.Margins.Bottom) * this.zoomFactorY * pixelsPerHundredthInch / this.PrintEngine.Rows);
+                this.cellWidth = Convert.ToInt32((this.PrintEngine.Format.PageSettings.PaperSize.Width - this.PrintEngine.Format.PageSettings.Margins.Left - this.PrintEngine.Format.PageSettings.Margins.Right) * this.zoomFactorX * pixelsPerHundredthInch / this.PrintEngine.Columns);
+                this.rowsSep = Convert.ToInt32(this.PrintEngine.Format.RowsSepHeight * this.zoomFactorY * pixelsPerMM);
+                this.colsSep = Convert.ToInt32(this.PrintEngine.Format.ColumnsSepWidth * this.zoomFactorX * pixelsPerMM);
                 Rectangle printableArea = this.PrintEngine.Format.PrintableArea;
-                printableArea.X = Convert.ToInt32((double) ((printableArea.X * pixelsPerMM) * this.zoomFactorX));
-                printableArea.Y = Convert.ToInt32((double) ((printableArea.Y * this.zoomFactorY) * pixelsPerMM));
+                printableArea.X = Convert.ToInt32(printableArea.X * pixelsPerMM * this.zoomFactorX);
+                printableArea.Y = Convert.ToInt32(printableArea.Y * this.zoomFactorY * pixelsPerMM);
                 // The frame size comes from the cells alone, not from the format's PrintableArea
                 // size.
                 printableArea.Height = this.cellHeight * this.PrintEngine.Rows;
@@ -219,8 +219,8 @@ namespace BizDraw.Printing
         /// </summary>
         private Rectangle RectFromCell(Cell cell)
         {
-            int x = (cell.Column * (this.cellWidth + this.colsSep)) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.X * 96) / 25.4) * this.zoomFactorX)));
-            int y = (cell.Row * (this.cellHeight + this.rowsSep)) + Convert.ToInt32((double) ((((this.PrintEngine.Format.PrintableArea.Y * 96) / 25.4) * this.zoomFactorY)));
+            int x = (cell.Column * (this.cellWidth + this.colsSep)) + Convert.ToInt32(this.PrintEngine.Format.PrintableArea.X * 96 / 25.4 * this.zoomFactorX);
+            int y = (cell.Row * (this.cellHeight + this.rowsSep)) + Convert.ToInt32(this.PrintEngine.Format.PrintableArea.Y * 96 / 25.4 * this.zoomFactorY);
             return new Rectangle(x, y, this.cellWidth, this.cellHeight);
         }
 
@@ -273,7 +273,7 @@ namespace BizDraw.Printing
                 // The handler is attached only when a different engine is assigned, so repeated
                 // assignment of the same engine does not subscribe twice. The previous engine's
                 // handler is removed.
-                if ((object) this._printEngine != (object) value)
+                if (this._printEngine != value)
                 {
                     if (this._printEngine != null)
                     {
