@@ -52,8 +52,7 @@ namespace BizDraw.Objects.Editors
             }
             // The font family comes from the object's BarCodeFormat and the size from the size
             // editor.
-            Font f = new Font(_DrawSource.BarCodeFormat.FontName, sizeEditor1.SelectedSize);
-            _DrawSource.Font = f;
+            _DrawSource.Font = new Font(_DrawSource.BarCodeFormat.FontName, sizeEditor1.SelectedSize);
             // Parsing succeeds because cbDirection is filled from Enum.GetNames of this same enum.
             _DrawSource.Direction = (BizDraw.Objects.DrawText.TextDirection)Enum.Parse(typeof(BizDraw.Objects.DrawText.TextDirection), cbDirection.Text);
             _DrawSource.Color = colorEditor1.Color;
@@ -66,8 +65,7 @@ namespace BizDraw.Objects.Editors
         {
             // The data sources must be bound before the values below are restored, since
             // SelectedItem and Text only select entries that are already in the bound lists.
-            List<IBarCode> managedbarcodes = GetManagedBarCodes();
-            this.lbFormats.DataSource = managedbarcodes;
+            this.lbFormats.DataSource = GetManagedBarCodes();
             this.lbFormats.DisplayMember = "DisplayName";
             this.cbDirection.DataSource = Enum.GetNames(typeof(BizDraw.Objects.DrawText.TextDirection));
             if (DrawSource != null)
@@ -96,8 +94,7 @@ namespace BizDraw.Objects.Editors
                 {
                     if (Implements(t, typeof(IBarCode)) && (t != typeof(IBarCode)))
                     {
-                        IBarCode sf = Activator.CreateInstance(t) as IBarCode;
-                        managedBarCodes.Add(sf);
+                        managedBarCodes.Add(Activator.CreateInstance(t) as IBarCode);
                     }
                 }
             }
