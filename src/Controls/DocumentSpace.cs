@@ -1035,7 +1035,11 @@ namespace BizDraw.Controls
         {
             FrmDocumentPropertiesEditor editor = new FrmDocumentPropertiesEditor();
             editor.Document = this.currentDocument;
-            editor.ShowDialog();
+            // Setting the zoom again lays the page and the rulers out at the document's new size.
+            if (editor.ShowDialog() == DialogResult.OK)
+            {
+                this.editor.Zoom = this.editor.Zoom;
+            }
             editor.Dispose();
         }
 

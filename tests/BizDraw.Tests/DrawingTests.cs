@@ -32,6 +32,15 @@ namespace BizDraw.Tests
             Assert.Equal(new Size(302, 189), page.Size);
             Assert.Equal(Color.White, page.BackColor);
             Assert.True(Enabled(space, "mSave"));
+
+            // Properties lays the page out again at the new size.
+            Ui.OnShown<FrmDocumentPropertiesEditor>(f =>
+            {
+                Ui.Get<MMUpDown>(f, "nWidth").Value = 300;
+                Ui.Get<Button>(f, "btOk").PerformClick();
+            });
+            Ui.Click(space, "tProperties");
+            Assert.Equal(new Size(1134, 189), page.Size);
             space.FindForm().Close();
         }
 
